@@ -98,9 +98,8 @@ namespace ConsoleApp1
                 var src2 = Convert.FromBase64String(text);
 
                 int ivLength = aes.BlockSize / 8;
-                // Input shorter than one block cannot hold an IV; exactly 16 bytes leaves empty
-                // ciphertext, which fails in TransformFinalBlock.
-                if (src2.Length < ivLength)
+                // Input of one block or less cannot hold both an IV and ciphertext.
+                if (src2.Length <= ivLength)
                     throw new CryptographicException("Encrypted data is too short.");
 
                 byte[] iv = new byte[ivLength];
