@@ -31,7 +31,7 @@ namespace ConsoleApp1.Tests
         {
             // The program reads keys, so it runs in a pseudo-terminal; keys typed ahead wait there.
             var start = new ProcessStartInfo("script", new[] { "-qec", $"dotnet \"{App}\"", "/dev/null" });
-            var (output, exitCode) = Run(start, "first line\rqdd" + "second line\rdx");
+            var (output, exitCode) = Run(start, "first line\rqddsecond line\rdx");
 
             var encrypted = Regex.Matches(output, @"TEXT has been encrypted\.\s*» (\S+)");
             var decrypted = Regex.Matches(output, @"TEXT has been decrypted\.\s*» ([^\r\n]*)");
