@@ -95,23 +95,23 @@ namespace ConsoleApp1
                 aes.Mode = CipherMode.CBC;
                 aes.Padding = PaddingMode.PKCS7;
 
-                var src2 = Convert.FromBase64String(text);
+                var src = Convert.FromBase64String(text);
 
                 int ivLength = aes.BlockSize / 8;
                 // Input of one block or less cannot hold both an IV and ciphertext.
-                if (src2.Length <= ivLength)
+                if (src.Length <= ivLength)
                     throw new CryptographicException("Encrypted data is too short.");
 
                 byte[] iv = new byte[ivLength];
-                Buffer.BlockCopy(src2, 0, iv, 0, ivLength);
+                Buffer.BlockCopy(src, 0, iv, 0, ivLength);
                 aes.IV = iv;
 
                 // Decrypt the bytes to a string.
                 using (ICryptoTransform decrypt = aes.CreateDecryptor())
                 {
-                    byte[] dest2 = decrypt.TransformFinalBlock(src2, ivLength, src2.Length - ivLength);
+                    byte[] dest = decrypt.TransformFinalBlock(src, ivLength, src.Length - ivLength);
 
-                    return Encoding.Unicode.GetString(dest2);
+                    return Encoding.Unicode.GetString(dest);
                 }
             }
         }
